@@ -1,0 +1,7 @@
+using UnityEngine;
+
+public class PatternScript : MonoBehaviour 
+{
+
+	public Transform head,tail;
+}
