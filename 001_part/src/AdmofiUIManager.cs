@@ -15,10 +15,12 @@ public class AdmofiUIManager : MonoBehaviour
 		
 		if( GUI.Button( new Rect( startX, startY, width, height ), "Show Ad Banner" ) )
  		{
+			AdmofiAndroid.createBanner( _bannerAdUnitId, AdmofiAdPlacement.BottomCenter );
  		}
 
 		if( GUI.Button( new Rect( startX, startY += heightPadded, width, height ), "Destroy Banner" ) )
  		{
+			AdmofiAndroid.destroyBanner();
  		}
 
 		startX = Screen.width - width - 5;
@@ -26,15 +28,18 @@ public class AdmofiUIManager : MonoBehaviour
 
 		if( GUI.Button( new Rect( startX, startY, width, height ), "Request Interstitial" ) )
 		{
+			AdmofiAndroid.requestInterstitalAd1( _interstitialAdUnitId );
 		}
 
 		if( GUI.Button( new Rect( startX, startY += heightPadded, width, height ), "Show Interstitial" ) )
 		{
+			AdmofiAndroid.showInterstitalAd1();
 		}
 
 		
 		if( GUI.Button( new Rect( startX, startY += heightPadded, width, height ), "Hide Banner" ) )
 		{
+			AdmofiAndroid.hideBanner( true );
 		}
 		
 	} // OnGUI ()
