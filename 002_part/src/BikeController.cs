@@ -136,7 +136,9 @@ public class BikeController : MonoBehaviour
 		
 		setCurrentStateTo(BIKE_STATES.IDLE_WITH_LEG_DOWN);
 		FlurryIntegration.SharedInstance.LogTimeEventsFlurry(Application.loadedLevelName);
-		ValrotixIntegration.SharedInstance.requestPuzzleInterstitial();
+		VenisoIntegration.SharedInstance.requestPuzzleInterstitial();
+		StartBike();
+		StartCoroutine(StartRace(1f));
 	}
 
 	void AutoRepairBonus()
@@ -689,6 +691,7 @@ public class BikeController : MonoBehaviour
 				break;
 			
 			case "patternOffCollider":
+				PatternManager.SharedInstance.setPreviousPatternOff();
 				break;
 			
 			case "roadpatch":

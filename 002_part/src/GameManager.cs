@@ -455,6 +455,18 @@ public class GameManager : MonoBehaviour
 				
 		}
 		
+		IEnumerator playCutScene (Animation cutScene)
+		{
+				isCutScenePlaying = true;
+				cutScene.Play ();
+				while (cutScene.isPlaying) {
+						yield return null;
+				}
+				isCutScenePlaying = false;
+				currentState = GAME_STATE.INGAME;
+				StartCoroutine (LoadInGame ("BIKE1", 0.1f, false));
+		}
+
 		public void startBlinking ()
 		{
 				
@@ -744,6 +756,7 @@ public class GameManager : MonoBehaviour
 			if(CutscneenObj!=null)
 			{
 				CutscneenObj.transform.GetChild(0).gameObject.SetActive(true);
+				StartCoroutine(playCutScene(CutscneenObj.transform.GetChild(0).animation));
 			}
 			break;
 		case "TEX_LEVEL_2":

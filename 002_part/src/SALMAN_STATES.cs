@@ -1,0 +1,6 @@
+public enum SALMAN_STATES
+{
+	STANDINGIDLE,
+	WALKING,
+	PUNCH
+}
