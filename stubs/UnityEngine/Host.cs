@@ -141,6 +141,7 @@ public static class Host
 		Input.keys.Add(k);
 		Frame();
 		Input.keys.Clear();
+		Frame();
 	}
 	public static void Tilt(float x) => Input.acceleration = new Vector3(x, 0, 0);
 
