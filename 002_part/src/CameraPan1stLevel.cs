@@ -21,9 +21,12 @@ public class CameraPan1stLevel : MonoBehaviour
 
 	public void setMovingflagTrue ()
 	{
+		// pressed again mid-pan: keep the first start, or the camera comes back short of it
+		if (!isMoving) {
+			cameraStartPos = Camera.main.transform.position;
+		}
 		isMoving = true;
 		isMovingBack = false;
-		cameraStartPos = Camera.main.transform.position;
 	}
 
 	void Update ()

@@ -70,6 +70,10 @@ public class InGameController : MonoBehaviour
 
 	void updateTime ()
 	{
+		// not while the tutorial overlay (a pause) or the objective board is up
+		if (GameManager.SharedInstance.isGamePause || PopUpManager.SharedInstance.isGamePopUp) {
+			return;
+		}
 		int timeLeft = minutes * 60 + seconds - 1;
 		minutes = timeLeft / 60;
 		seconds = timeLeft % 60;
