@@ -157,7 +157,7 @@ public static class RaceScene
 	static void Roadside ()
 	{
 		GameObject group = Make.Obj ("Roadside", new Vector3 (12f, 0f, 0f));
-		Material[] materials = { new Material (Shader.Find ("Diffuse")), new Material (Shader.Find ("Diffuse")) };
+		Material[] materials = { new Material (), new Material () };
 		for (int i = 0; i < 4; i++) {
 			GameObject block = Make.Obj ("Block" + i, new Vector3 (12f, 0f, 30f * i), group.transform);
 			Mesh quad = new Mesh ();

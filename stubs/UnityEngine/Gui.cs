@@ -7,7 +7,6 @@ public static class GUI
 {
 	public static bool enabled = true;
 	public static Matrix4x4 matrix = Matrix4x4.identity;
-	public static Color color = Color.white;
 	// Open groups: their origin in GUI space and their clip rect on screen.
 	static readonly List<(float x, float y, Rect clip)> groups = new();
 
@@ -15,7 +14,6 @@ public static class GUI
 	{
 		enabled = true;
 		matrix = Matrix4x4.identity;
-		color = Color.white;
 		groups.Clear();
 	}
 	static Rect Place(Rect r, out bool shown)
@@ -40,10 +38,8 @@ public static class GUI
 	public static void DrawTexture(Rect r, Texture t) => Put("image", Name(t), r, false);
 	public static bool Button(Rect r, string text) => Put("button", text, r, Input.GetMouseButtonDown(0));
 	public static bool Button(Rect r, string text, GUIStyle style) => Button(r, text);
-	public static bool Button(Rect r, Texture t, GUIStyle style) => Button(r, Name(t));
 	public static bool RepeatButton(Rect r, string text) => Put("button", text, r, Input.GetMouseButton(0));
 	public static bool RepeatButton(Rect r, string text, GUIStyle style) => RepeatButton(r, text);
-	public static bool RepeatButton(Rect r, Texture t, GUIStyle style) => RepeatButton(r, Name(t));
 	public static void Label(Rect r, string text) => Put("label", text, r, false);
 	public static void Label(Rect r, string text, GUIStyle style) => Label(r, text);
 	public static void BeginGroup(Rect r)
@@ -52,7 +48,6 @@ public static class GUI
 		groups.Add((ox + r.x, oy + r.y, Place(r, out _)));
 	}
 	public static void BeginGroup(Rect r, string text) => BeginGroup(r);
-	public static void BeginGroup(Rect r, string text, GUIStyle style) => BeginGroup(r);
 	public static void EndGroup()
 	{
 		if (groups.Count > 0) groups.RemoveAt(groups.Count - 1);
@@ -62,7 +57,6 @@ public static class GUI
 public class GUIStyleState
 {
 	public Color textColor = Color.black;
-	public Texture2D background;
 }
 
 public class GUIStyle
@@ -70,14 +64,7 @@ public class GUIStyle
 	public int fontSize;
 	public FontStyle fontStyle;
 	public TextAnchor alignment;
-	public bool wordWrap;
 	public GUIStyleState normal = new();
-	public GUIStyle() { }
-	public GUIStyle(GUIStyle o)
-	{
-		fontSize = o.fontSize; fontStyle = o.fontStyle; alignment = o.alignment; wordWrap = o.wordWrap;
-		normal = new GUIStyleState { textColor = o.normal.textColor, background = o.normal.background };
-	}
 	public static GUIStyle none => new();
 }
 

@@ -41,8 +41,8 @@ public static class Host
 		foreach (GameObject g in objs.Concat(protos)) Mark(g);
 		objs.Clear(); protos.Clear(); comps.Clear(); pending.Clear(); routines.Clear(); invs.Clear(); doomed.Clear(); later.Clear();
 		building = false; next = null; frame = 0;
-		Time.clock = Time.real = 0; Time.timeScale = 1; Time.deltaTime = Time.fixedDeltaTime = 0.02f;
-		Input.down = Input.held = Input.up = false; Input.keys.Clear();
+		Time.clock = 0; Time.timeScale = 1; Time.deltaTime = 0.02f;
+		Input.down = Input.held = false; Input.keys.Clear();
 		Input.mousePosition = Input.acceleration = Vector3.zero; Input.multiTouchEnabled = true;
 		PlayerPrefs.d.Clear(); Resources.cache.Clear(); Draws = new(); Log.Clear(); JavaCalls.Clear();
 		GUI.Begin(); Application.loadedLevelName = ""; Screen.sleepTimeout = SleepTimeout.SystemSetting; Random.seed = 1;
@@ -75,7 +75,6 @@ public static class Host
 	public static void Frame()
 	{
 		frame++;
-		Time.real += 0.02;
 		Time.deltaTime = 0.02f * Time.timeScale;
 		Time.clock += Time.deltaTime;
 		for (int i = 0; i < comps.Count; i++)
@@ -91,7 +90,6 @@ public static class Host
 			if (i.rate >= 0) i.at += i.rate; else i.gone = true;
 			if (!Call(i.o, i.m)) Debug.Log("Invoke: no method " + i.m);
 		}
-		Each("LateUpdate");
 		foreach (Animation a in Alive<Animation>()) if (a.enabled) a.Advance(Time.deltaTime);
 		var cams = Alive<Camera>().Where(k => k.enabled).ToList();
 		foreach (Renderer r in comps.OfType<Renderer>().ToArray()) {
@@ -131,9 +129,7 @@ public static class Host
 		Input.down = Input.held = true;
 		for (int i = Math.Max(1, (int)Math.Round(seconds / 0.02)); i > 0; i--) { Frame(); Input.down = false; }
 		Input.held = false;
-		Input.up = true;
 		Frame();
-		Input.up = false;
 	}
 	public static void Back() => Key(KeyCode.Escape);
 	public static void Key(KeyCode k)
@@ -199,22 +195,18 @@ public static class Host
 		c.held = building;
 		if (building) pending.Add(c);
 	}
-	// Awake once, then OnEnable each time it becomes active and enabled.
+	// Awake once.
 	internal static void Wake(Component c)
 	{
 		if (c.held || c.dead || c.go.prefab) return;
 		if (!c.awoken && (c.awoken = true) && c is MonoBehaviour a) Call(a, "Awake");
-		if (c is MonoBehaviour b && b.enabled && !b.dead && b.go.activeInHierarchy) Call(b, "OnEnable");
 	}
 	internal static void Toggle(GameObject g, bool on)
 	{
 		foreach (Component c in g.comps.ToArray())
 			if (c.dead || g.prefab) continue;
 			else if (on) Wake(c);
-			else if (c is MonoBehaviour m) {
-				if (m.awoken && m.enabled) Call(m, "OnDisable");
-				m.StopAllCoroutines();
-			}
+			else if (c is MonoBehaviour m) m.StopAllCoroutines();
 		foreach (Transform k in g.tr.kids.ToArray()) if (k.go.self) Toggle(k.go, on);
 	}
 	internal static void Kill(Object o)
@@ -236,10 +228,7 @@ public static class Host
 	}
 	static void End(Component c)
 	{
-		if (c is MonoBehaviour m && m.awoken && !m.dead) {
-			if (m.enabled && m.go.activeInHierarchy) Call(m, "OnDisable");
-			Call(m, "OnDestroy");
-		}
+		if (c is MonoBehaviour m && m.awoken && !m.dead) Call(m, "OnDestroy");
 		c.dead = true;
 	}
 	static void Compact()
@@ -328,28 +317,23 @@ public static class Host
 
 public static class Time
 {
-	internal static double clock, real;
+	internal static double clock;
 	public static float time => (float)clock;
 	public static float deltaTime { get; internal set; } = 0.02f;
 	public static float smoothDeltaTime => deltaTime;
-	public static float fixedDeltaTime { get; set; } = 0.02f;
 	public static float timeScale { get; set; } = 1;
-	public static float realtimeSinceStartup => (float)real;
 }
 
 public static class Input
 {
-	internal static bool down, held, up;
+	internal static bool down, held;
 	internal static readonly HashSet<KeyCode> keys = new();
 	public static Vector3 mousePosition { get; internal set; }
 	public static Vector3 acceleration { get; internal set; }
 	public static bool multiTouchEnabled { get; set; } = true;
-	public static int touchCount => held ? 1 : 0;
 	public static bool GetMouseButtonDown(int b) => b == 0 && down;
 	public static bool GetMouseButton(int b) => b == 0 && held;
-	public static bool GetMouseButtonUp(int b) => b == 0 && up;
 	public static bool GetKeyDown(KeyCode k) => keys.Contains(k);
-	public static bool GetKey(KeyCode k) => keys.Contains(k);
 }
 
 public static class Screen
@@ -366,14 +350,11 @@ public static class Application
 	public static string loadedLevelName { get; internal set; } = "";
 	public static void LoadLevel(string name) => Host.next = name;
 	public static void OpenURL(string url) => Debug.Log("OpenURL " + url);
-	public static void Quit() => Debug.Log("Quit");
 }
 
 public static class Debug
 {
 	public static void Log(object message) => Host.Print(message == null ? "Null" : message.ToString());
-	public static void LogWarning(object message) => Log(message);
-	public static void LogError(object message) => Log(message);
 }
 
 public static class PlayerPrefs
@@ -381,22 +362,14 @@ public static class PlayerPrefs
 	internal static readonly SortedDictionary<string, object> d = new(StringComparer.Ordinal);
 	static T Get<T>(string key, T def) => d.TryGetValue(key, out object v) && v is T t ? t : def;
 	public static int GetInt(string key, int def = 0) => Get(key, def);
-	public static float GetFloat(string key, float def = 0) => Get(key, def);
-	public static string GetString(string key, string def = "") => Get(key, def);
 	public static void SetInt(string key, int value) => d[key] = value;
-	public static void SetFloat(string key, float value) => d[key] = value;
-	public static void SetString(string key, string value) => d[key] = value;
 	public static bool HasKey(string key) => d.ContainsKey(key);
-	public static void DeleteKey(string key) => d.Remove(key);
-	public static void DeleteAll() => d.Clear();
-	public static void Save() { }
 }
 
 // Missing art and sound: a load gives a placeholder named by its path.
 public static class Resources
 {
 	internal static readonly Dictionary<(string, Type), Object> cache = new();
-	public static Object Load(string path) => Load(path, typeof(Texture2D));
 	public static T Load<T>(string path) where T : Object => (T)Load(path, typeof(T));
 	public static Object Load(string path, Type t)
 	{

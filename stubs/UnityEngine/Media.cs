@@ -5,27 +5,14 @@ using System.Linq;
 
 namespace UnityEngine;
 
-public class Texture : Object
-{
-	public int width = 64, height = 64;
-}
+public class Texture : Object { }
 
 public class Texture2D : Texture
 {
 	internal Texture2D() { }
-	public Texture2D(int width, int height) { this.width = width; this.height = height; }
 }
 
-public class Shader : Object
-{
-	public static Shader Find(string name) => new() { nm = name };
-}
-
-public class Material : Object
-{
-	public Material() { }
-	public Material(Shader shader) { }
-}
+public class Material : Object { }
 
 public class Mesh : Object
 {
@@ -35,11 +22,6 @@ public class Mesh : Object
 	public int[] triangles { get => subs.SelectMany(t => t).ToArray(); set => subs = new() { value }; }
 	public int subMeshCount => subs.Count;
 	public int[] GetTriangles(int i) => subs[i];
-	public void SetTriangles(int[] t, int i)
-	{
-		while (subs.Count <= i) subs.Add(new int[0]);
-		subs[i] = t;
-	}
 }
 
 public class MeshFilter : Component
@@ -54,12 +36,11 @@ public class Renderer : Component
 	internal bool seen;
 	Material[] mats = new Material[0];
 	public Material[] sharedMaterials { get => mats; set => mats = value; }
-	public Material[] materials { get => mats; set => mats = value; }
 	public Material material {
 		get => mats.Length > 0 ? mats[0] : null;
 		set { if (mats.Length == 0) mats = new Material[1]; mats[0] = value; }
 	}
-	public Material sharedMaterial { get => material; set => material = value; }
+	public Material sharedMaterial => material;
 	internal Bounds bounds => go.GetComponent<Collider>() is Collider c ? c.bounds : new Bounds(transform.position, Vector3.zero);
 	internal override void Cloned() => seen = false;
 }
@@ -68,15 +49,15 @@ public class MeshRenderer : Renderer { }
 
 public class AudioClip : Object
 {
-	public float length { get; set; } = 1;
+	public float length { get; } = 1;
 }
 
 // No sound: only whether it plays, on game time.
 public class AudioSource : Behaviour
 {
 	public AudioClip clip;
-	public bool loop, mute;
-	public float pitch = 1, volume = 1;
+	public bool loop;
+	public float pitch = 1;
 	bool on;
 	double end, shotEnd = -1;
 	public bool isPlaying => on && (loop || Time.clock < end) || Time.clock < shotEnd;
@@ -91,17 +72,14 @@ public class AudioSource : Behaviour
 	internal override void Cloned() => Stop();
 }
 
-public class AnimationClip : Object
-{
-	public float length;
-}
+public class AnimationClip : Object { }
 
 public class AnimationState
 {
 	public string name;
 	public float length, time, speed = 1;
 	internal bool on;
-	public float normalizedTime { get => length > 0 ? time / length : 0; set => time = value * length; }
+	public float normalizedTime => length > 0 ? time / length : 0;
 }
 
 // Named states with a length, not looping, advanced by game time times their speed.
@@ -113,7 +91,7 @@ public class Animation : Behaviour
 	{
 		states.RemoveAll(s => s.name == name);
 		states.Add(new AnimationState { name = name, length = length });
-		clip ??= new AnimationClip { nm = name, length = length };
+		clip ??= new AnimationClip { nm = name };
 	}
 	public AnimationState this[string name] => states.Find(s => s.name == name);
 	public bool isPlaying => states.Exists(s => s.on);

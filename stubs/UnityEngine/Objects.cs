@@ -37,7 +37,6 @@ public class Object
 	public static Object Instantiate(Object o) => Clone(o, false, default, default);
 	public static Object Instantiate(Object o, Vector3 p, Quaternion r) => Clone(o, true, p, r);
 	public static Object FindObjectOfType(Type t) => Host.Live(t).FirstOrDefault();
-	public static T FindObjectOfType<T>() where T : Object => (T)FindObjectOfType(typeof(T));
 	public static Object[] FindObjectsOfType(Type t) => Host.Live(t).ToArray();
 
 	static readonly Dictionary<Type, FieldInfo[]> fields = new();
@@ -133,7 +132,6 @@ public sealed class GameObject : Object
 		self = v;
 		if (was != activeInHierarchy) Host.Toggle(this, v);
 	}
-	public bool CompareTag(string t) => tag == t;
 
 	public T AddComponent<T>() where T : Component => (T)AddComponent(typeof(T));
 	public Component AddComponent(string type) => AddComponent(Host.TypeNamed(type));
@@ -151,7 +149,6 @@ public sealed class GameObject : Object
 	public T GetComponent<T>() where T : Component => (T)GetComponent(typeof(T));
 	public Component GetComponent(Type t) => comps.Find(t.IsInstanceOfType);
 	public Component GetComponent(string type) => comps.Find(c => Host.Named(c.GetType(), type));
-	public T GetComponentInChildren<T>() where T : Component => GetComponentsInChildren<T>().FirstOrDefault();
 	public T[] GetComponentsInChildren<T>(bool all = false) where T : Component => GetComponentsInChildren(typeof(T), all).Cast<T>().ToArray();
 	public Component[] GetComponentsInChildren(Type t, bool all = false)
 	{
@@ -174,12 +171,9 @@ public sealed class GameObject : Object
 	public Rigidbody rigidbody => GetComponent<Rigidbody>();
 	public AudioSource audio => GetComponent<AudioSource>();
 	public Animation animation => GetComponent<Animation>();
-	public Camera camera => GetComponent<Camera>();
-	public GUIText guiText => GetComponent<GUIText>();
 
 	static GameObject First(Func<GameObject, bool> f) => Host.objs.FirstOrDefault(g => !g.dead && g.activeInHierarchy && f(g));
 	public static GameObject Find(string name) => First(g => g.nm == name);
-	public static GameObject FindWithTag(string tag) => First(g => g.tag == tag);
 }
 
 public class Component : Object
@@ -188,22 +182,18 @@ public class Component : Object
 	internal bool awoken, started, held;
 	public GameObject gameObject => go;
 	public Transform transform => go.tr;
-	public string tag { get => go.tag; set => go.tag = value; }
+	public string tag => go.tag;
 	public bool CompareTag(string t) => go.tag == t;
 	public T GetComponent<T>() where T : Component => go.GetComponent<T>();
 	public Component GetComponent(Type t) => go.GetComponent(t);
 	public Component GetComponent(string type) => go.GetComponent(type);
-	public T GetComponentInChildren<T>() where T : Component => go.GetComponentInChildren<T>();
 	public T[] GetComponentsInChildren<T>(bool all = false) where T : Component => go.GetComponentsInChildren<T>(all);
 	public Component[] GetComponentsInChildren(Type t, bool all = false) => go.GetComponentsInChildren(t, all);
-	public void SendMessage(string method, object value = null) => go.SendMessage(method, value);
 	public Renderer renderer => go.renderer;
 	public Collider collider => go.collider;
 	public Rigidbody rigidbody => go.rigidbody;
 	public AudioSource audio => go.audio;
 	public Animation animation => go.animation;
-	public Camera camera => go.camera;
-	public GUIText guiText => go.guiText;
 	internal virtual void Cloned() { }
 }
 
@@ -217,7 +207,6 @@ public class Transform : Component
 	public Vector3 localPosition { get => lp; set => lp = value; }
 	public Quaternion localRotation { get => lr; set => lr = value; }
 	public Vector3 localScale { get => ls; set => ls = value; }
-	public Vector3 localEulerAngles { get => lr.eulerAngles; set => lr = Quaternion.Euler(value); }
 	public Vector3 position {
 		get => par is null ? lp : par.localToWorldMatrix.MultiplyPoint3x4(lp);
 		set => lp = par is null ? value : par.worldToLocalMatrix.MultiplyPoint3x4(value);
@@ -228,8 +217,6 @@ public class Transform : Component
 	}
 	public Vector3 eulerAngles { get => rotation.eulerAngles; set => rotation = Quaternion.Euler(value); }
 	public Vector3 forward => rotation * Vector3.forward;
-	public Vector3 right => rotation * Vector3.right;
-	public Vector3 up => rotation * Vector3.up;
 	// Keeps the world position and rotation, as Unity does.
 	public Transform parent {
 		get => par;
@@ -252,7 +239,6 @@ public class Transform : Component
 	public Matrix4x4 localToWorldMatrix => (par is null ? Matrix4x4.identity : par.localToWorldMatrix) * Matrix4x4.TRS(lp, lr, ls);
 	public Matrix4x4 worldToLocalMatrix => localToWorldMatrix.inverse;
 	public Vector3 TransformPoint(Vector3 p) => localToWorldMatrix.MultiplyPoint3x4(p);
-	public void Translate(Vector3 v) => position += rotation * v;
 }
 
 public class Behaviour : Component
@@ -260,11 +246,7 @@ public class Behaviour : Component
 	bool on = true;
 	public bool enabled {
 		get => on;
-		set {
-			if (on == value) return;
-			on = value;
-			if (this is MonoBehaviour m && awoken && !dead && go.activeInHierarchy) Host.Call(m, value ? "OnEnable" : "OnDisable");
-		}
+		set => on = value;
 	}
 }
 
@@ -273,11 +255,8 @@ public class MonoBehaviour : Behaviour
 	public static void print(object message) => Debug.Log(message);
 	public Coroutine StartCoroutine(IEnumerator routine) => Host.Start(this, routine);
 	public void StopAllCoroutines() { foreach (Coroutine c in Host.routines) if (ReferenceEquals(c.o, this)) c.done = true; }
-	public void Invoke(string method, float time) => InvokeRepeating(method, time, -1);
 	public void InvokeRepeating(string method, float time, float rate) => Host.invs.Add(new Host.Inv { o = this, m = method, at = Time.clock + time, rate = rate });
-	public void CancelInvoke() => CancelInvoke(null);
 	public void CancelInvoke(string method) { foreach (Host.Inv i in Host.invs) if (ReferenceEquals(i.o, this) && (method == null || i.m == method)) i.gone = true; }
-	public bool IsInvoking(string method) => Host.invs.Exists(i => !i.gone && ReferenceEquals(i.o, this) && i.m == method);
 }
 
 public class YieldInstruction { }

@@ -20,27 +20,26 @@ public class Collider : Component
 
 public class BoxCollider : Collider
 {
-	public Vector3 center, size = Vector3.one;
+	public Vector3 size = Vector3.one;
 	// The world box around the turned and scaled local box.
 	public override Bounds bounds {
 		get {
 			Matrix4x4 m = transform.localToWorldMatrix;
 			Vector3 h = size * 0.5f, e = default;
 			for (int i = 0; i < 3; i++) e[i] = Math.Abs(m[i, 0]) * h.x + Math.Abs(m[i, 1]) * h.y + Math.Abs(m[i, 2]) * h.z;
-			return new Bounds(m.MultiplyPoint3x4(center), e * 2);
+			return new Bounds(m.MultiplyPoint3x4(Vector3.zero), e * 2);
 		}
 	}
 }
 
 public class CharacterController : Collider
 {
-	public float radius = 0.5f, height = 2;
-	public Vector3 center;
+	public float radius = 0.5f;
 	List<Collider> inside = new();
-	public override Bounds bounds => new(transform.TransformPoint(center), new Vector3(radius * 2, Math.Max(height, radius * 2), radius * 2));
+	public override Bounds bounds => new(transform.TransformPoint(Vector3.zero), new Vector3(radius * 2, Math.Max(2, radius * 2), radius * 2));
 	internal override void Cloned() => inside = new();
 
-	// Moves without blocking; entering a trigger box tells both sides, and so does leaving it.
+	// Moves without blocking; entering a trigger box tells both sides.
 	public CollisionFlags Move(Vector3 motion)
 	{
 		transform.position += motion;
@@ -50,9 +49,10 @@ public class CharacterController : Collider
 			if (c is not Collider k || !k.isTrigger || !k.Live || k.transform.IsChildOf(transform)) continue;
 			bool now = b.Intersects(k.bounds);
 			if (now == inside.Exists(x => ReferenceEquals(x, k))) continue;
-			if (now) inside.Add(k); else inside.Cut(k);
-			Host.Message(go, now ? "OnTriggerEnter" : "OnTriggerExit", k);
-			Host.Message(k.go, now ? "OnTriggerEnter" : "OnTriggerExit", this);
+			if (!now) { inside.Cut(k); continue; }
+			inside.Add(k);
+			Host.Message(go, "OnTriggerEnter", k);
+			Host.Message(k.go, "OnTriggerEnter", this);
 		}
 		return CollisionFlags.None;
 	}
@@ -60,24 +60,14 @@ public class CharacterController : Collider
 
 public class Rigidbody : Component
 {
-	public bool isKinematic;
-	public Vector3 velocity;
 	public void Sleep() { }
-	public void WakeUp() { }
-	public void AddForce(Vector3 f) => velocity += f * Time.fixedDeltaTime;
-	public void AddForceAtPosition(Vector3 f, Vector3 p)
-	{
-		AddForce(f);
-		transform.position += f * 0.01f;
-	}
+	public void AddForceAtPosition(Vector3 f, Vector3 p) => transform.position += f * 0.01f;
 }
 
 public static class Physics
 {
 	public const int DefaultRaycastLayers = -5;
 	public static bool Raycast(Ray r, out RaycastHit hit, float distance = Mathf.Infinity, int layerMask = DefaultRaycastLayers) => Cast(r.origin, r.direction, 0, out hit, distance, layerMask);
-	public static bool Raycast(Vector3 origin, Vector3 direction, out RaycastHit hit, float distance = Mathf.Infinity, int layerMask = DefaultRaycastLayers) =>
-		Cast(origin, direction, 0, out hit, distance, layerMask);
 	public static bool SphereCast(Vector3 origin, float radius, Vector3 direction, out RaycastHit hit, float distance = Mathf.Infinity, int layerMask = DefaultRaycastLayers) =>
 		Cast(origin, direction, radius, out hit, distance, layerMask);
 
@@ -92,7 +82,7 @@ public static class Physics
 				b.extents += new Vector3(rad, rad, rad);
 				if (Enter(b, o, d, out float t, out Vector3 n) && t <= max) {
 					max = t;
-					hit = new RaycastHit { point = o + d * t - n * rad, normal = n, distance = t, col = k };
+					hit = new RaycastHit { point = o + d * t - n * rad, normal = n, col = k };
 				}
 			}
 		return hit.col is not null;
@@ -124,7 +114,7 @@ public static class Physics
 // A plain perspective along the camera's own +z axis (its rotation is ignored); screen origin at the bottom left.
 public class Camera : Behaviour
 {
-	public float fieldOfView = 60, nearClipPlane = 0.3f, farClipPlane = 1000;
+	public float fieldOfView = 60;
 	public static Camera main => Host.comps.OfType<Camera>().FirstOrDefault(c => c.enabled && !c.dead && c.go.activeInHierarchy && c.go.tag == "MainCamera");
 	float F => Screen.height / 2f / Mathf.Tan(fieldOfView * Mathf.Deg2Rad / 2);
 	public Vector3 WorldToScreenPoint(Vector3 p)
@@ -142,7 +132,7 @@ public class Camera : Behaviour
 		r = default;
 		for (int i = 0; i < 8; i++) {
 			Vector3 s = WorldToScreenPoint(new Vector3((i & 1) == 0 ? mn.x : mx.x, (i & 2) == 0 ? mn.y : mx.y, (i & 4) == 0 ? mn.z : mx.z));
-			if (s.z < nearClipPlane || s.z > farClipPlane) continue;
+			if (s.z < 0.3f || s.z > 1000) continue;
 			x0 = Math.Min(x0, s.x); x1 = Math.Max(x1, s.x); y0 = Math.Min(y0, s.y); y1 = Math.Max(y1, s.y);
 		}
 		if (x0 > x1) return false;

@@ -9,10 +9,6 @@ public struct Vector2
 	public float x, y;
 	public Vector2(float x, float y) { this.x = x; this.y = y; }
 	public static readonly Vector2 zero = new(0, 0), one = new(1, 1), up = new(0, 1), right = new(1, 0);
-	public static Vector2 operator +(Vector2 a, Vector2 b) => new(a.x + b.x, a.y + b.y);
-	public static Vector2 operator -(Vector2 a, Vector2 b) => new(a.x - b.x, a.y - b.y);
-	public static implicit operator Vector3(Vector2 v) => new(v.x, v.y, 0);
-	public static implicit operator Vector2(Vector3 v) => new(v.x, v.y);
 }
 
 public struct Vector3
@@ -20,8 +16,8 @@ public struct Vector3
 	public float x, y, z;
 	public Vector3(float x, float y, float z) { this.x = x; this.y = y; this.z = z; }
 	public Vector3(float x, float y) : this(x, y, 0) { }
-	public static readonly Vector3 zero = new(0, 0, 0), one = new(1, 1, 1), forward = new(0, 0, 1), back = new(0, 0, -1),
-		up = new(0, 1, 0), down = new(0, -1, 0), left = new(-1, 0, 0), right = new(1, 0, 0);
+	public static readonly Vector3 zero = new(0, 0, 0), one = new(1, 1, 1), forward = new(0, 0, 1),
+		up = new(0, 1, 0), left = new(-1, 0, 0), right = new(1, 0, 0);
 	public float this[int i] {
 		get => i == 0 ? x : i == 1 ? y : z;
 		set { if (i == 0) x = value; else if (i == 1) y = value; else z = value; }
@@ -40,10 +36,8 @@ public struct Vector3
 	public override bool Equals(object o) => o is Vector3 v && x == v.x && y == v.y && z == v.z;
 	public override int GetHashCode() => HashCode.Combine(x, y, z);
 	public override string ToString() => Invariant($"({x:F1}, {y:F1}, {z:F1})");
-	public static float Dot(Vector3 a, Vector3 b) => a.x * b.x + a.y * b.y + a.z * b.z;
 	public static Vector3 Cross(Vector3 a, Vector3 b) => new(a.y * b.z - a.z * b.y, a.z * b.x - a.x * b.z, a.x * b.y - a.y * b.x);
 	public static float Distance(Vector3 a, Vector3 b) => (a - b).magnitude;
-	public static Vector3 Lerp(Vector3 a, Vector3 b, float t) => a + (b - a) * Mathf.Clamp01(t);
 	public static Vector3 MoveTowards(Vector3 a, Vector3 b, float d)
 	{
 		Vector3 v = b - a;
@@ -85,7 +79,6 @@ public struct Quaternion
 				? new Vector3(D(ax), D(Math.Atan2(2 * (x * z + w * y), 1 - 2 * (x * x + y * y))), D(Math.Atan2(2 * (x * y + w * z), 1 - 2 * (x * x + z * z))))
 				: new Vector3(D(ax), D(Math.Atan2(2 * (w * y - x * z), 1 - 2 * (y * y + z * z))), 0);
 		}
-		set => this = Euler(value);
 	}
 	static float D(double r) { float d = (float)(r * 180 / Math.PI) % 360; return d < 0 ? d + 360 : d + 0f; }
 }
@@ -141,27 +134,17 @@ public struct Matrix4x4
 
 public static class Mathf
 {
-	public const float PI = (float)Math.PI, Infinity = float.PositiveInfinity, Deg2Rad = PI / 180, Rad2Deg = 180 / PI;
+	public const float PI = (float)Math.PI, Infinity = float.PositiveInfinity, Deg2Rad = PI / 180;
 	public static float Abs(float f) => Math.Abs(f);
-	public static int Abs(int i) => Math.Abs(i);
 	public static float Min(float a, float b) => Math.Min(a, b);
-	public static int Min(int a, int b) => Math.Min(a, b);
 	public static float Max(float a, float b) => Math.Max(a, b);
-	public static int Max(int a, int b) => Math.Max(a, b);
 	public static float Clamp(float v, float a, float b) => v < a ? a : v > b ? b : v;
 	public static int Clamp(int v, int a, int b) => v < a ? a : v > b ? b : v;
 	public static float Clamp01(float v) => Clamp(v, 0, 1);
 	public static float Lerp(float a, float b, float t) => a + (b - a) * Clamp01(t);
 	public static float MoveTowards(float a, float b, float d) => Math.Abs(b - a) <= d ? b : a + Math.Sign(b - a) * d;
-	public static float Sin(float f) => (float)Math.Sin(f);
-	public static float Cos(float f) => (float)Math.Cos(f);
 	public static float Tan(float f) => (float)Math.Tan(f);
-	public static float Sqrt(float f) => (float)Math.Sqrt(f);
-	public static float Round(float f) => (float)Math.Round(f);
 	public static int RoundToInt(float f) => (int)Math.Round(f);
-	public static int FloorToInt(float f) => (int)Math.Floor(f);
-	public static int CeilToInt(float f) => (int)Math.Ceiling(f);
-	public static bool Approximately(float a, float b) => Math.Abs(b - a) < Math.Max(1e-6f * Math.Max(Math.Abs(a), Math.Abs(b)), 1e-30f);
 	public static float SmoothDamp(float a, float b, ref float v, float t) => SmoothDamp(a, b, ref v, t, Infinity, Time.deltaTime);
 	// A critically damped spring towards b that never overshoots it.
 	public static float SmoothDamp(float a, float b, ref float v, float t, float max, float dt)
@@ -181,8 +164,6 @@ public static class Random
 	static System.Random r = new(1);
 	public static int seed { set => r = new System.Random(value); }
 	public static int Range(int a, int b) => a < b ? r.Next(a, b) : a;
-	public static float Range(float a, float b) => a + (float)r.NextDouble() * (b - a);
-	public static float value => (float)r.NextDouble();
 }
 
 public struct Rect
@@ -190,21 +171,16 @@ public struct Rect
 	public float x, y, width, height;
 	public Rect(float x, float y, float width, float height) { this.x = x; this.y = y; this.width = width; this.height = height; }
 	public static Rect MinMaxRect(float a, float b, float c, float d) => new(a, b, c - a, d - b);
-	public float xMin => x;
-	public float yMin => y;
 	public float xMax => x + width;
 	public float yMax => y + height;
 	public bool Contains(Vector2 p) => p.x >= x && p.x < xMax && p.y >= y && p.y < yMax;
-	public bool Contains(Vector3 p) => Contains(new Vector2(p.x, p.y));
-	public override string ToString() => Invariant($"(x:{x:F2}, y:{y:F2}, width:{width:F2}, height:{height:F2})");
 }
 
 public struct Color
 {
 	public float r, g, b, a;
 	public Color(float r, float g, float b, float a = 1) { this.r = r; this.g = g; this.b = b; this.a = a; }
-	public static readonly Color white = new(1, 1, 1), black = new(0, 0, 0), red = new(1, 0, 0), green = new(0, 1, 0),
-		yellow = new(1, 0.92f, 0.016f), gray = new(0.5f, 0.5f, 0.5f), clear = new(0, 0, 0, 0);
+	public static readonly Color white = new(1, 1, 1), black = new(0, 0, 0), red = new(1, 0, 0), yellow = new(1, 0.92f, 0.016f);
 }
 
 public struct Ray
@@ -216,7 +192,6 @@ public struct Ray
 public struct RaycastHit
 {
 	public Vector3 point, normal;
-	public float distance;
 	internal Collider col;
 	public Collider collider => col;
 	public Transform transform => col?.transform;
@@ -226,7 +201,6 @@ public struct RaycastHit
 public struct LayerMask
 {
 	int m;
-	public int value { get => m; set => m = value; }
 	public static implicit operator int(LayerMask l) => l.m;
 	public static implicit operator LayerMask(int i) => new() { m = i };
 }
@@ -235,7 +209,6 @@ public struct Bounds
 {
 	public Vector3 center, extents;
 	public Bounds(Vector3 center, Vector3 size) { this.center = center; extents = size * 0.5f; }
-	public Vector3 size { get => extents * 2; set => extents = value * 0.5f; }
 	public Vector3 min => center - extents;
 	public Vector3 max => center + extents;
 	public bool Contains(Vector3 p) => Intersects(new Bounds(p, Vector3.zero));
@@ -244,13 +217,12 @@ public struct Bounds
 
 public enum KeyCode
 {
-	None = 0, Return = 13, Escape = 27, Space = 32, A = 97, B, C, D, E, F, G, H, I, J, K, L, M, N, O, P, Q, R, S, T, U, V, W, X, Y, Z,
-	UpArrow = 273, DownArrow, RightArrow, LeftArrow, Menu = 319
+	Escape = 27, N = 110
 }
-public enum RuntimePlatform { WindowsEditor = 7, IPhonePlayer = 8, Android = 11 }
-public enum TextAnchor { UpperLeft, UpperCenter, UpperRight, MiddleLeft, MiddleCenter, MiddleRight, LowerLeft, LowerCenter, LowerRight }
-public enum FontStyle { Normal, Bold, Italic, BoldAndItalic }
-public enum CollisionFlags { None = 0, Sides = 1, Above = 2, Below = 4 }
+public enum RuntimePlatform { Android = 11 }
+public enum TextAnchor { UpperLeft, MiddleCenter = 4 }
+public enum FontStyle { Normal }
+public enum CollisionFlags { None = 0 }
 public static class SleepTimeout { public const int NeverSleep = -1, SystemSetting = -2; }
 
 public class AddComponentMenu : Attribute { public AddComponentMenu(string menu) { } }
