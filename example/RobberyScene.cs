@@ -3,7 +3,6 @@ using UnityEngine;
 // Level2 and Level3: the robbery. Salman starts at x = 0 on the ground floor (y = 0) and walks along x;
 // every level object is a trigger box across his path (z = 0). Level3 adds an upper floor (y = 4) with
 // tables 7-17, reached by the stair doors at x = 16, the computer letter pad and the computer.
-// (global::Build is the helpers class: the Build method below hides its name.)
 public static class RobberyScene
 {
 	const float FloorHeight = 4f;
