@@ -29,6 +29,7 @@ public static class MenuScene
 	{
 		GameObject root = Make.Obj ("GameManager", Vector3.zero);
 		root.AddComponent<GameManager> ();
+		root.AddComponent<GUIManager> ();
 		root.AddComponent<MySound> ();
 		root.AddComponent<PlayBGSound> ();
 		root.AddComponent<PopUpManager> ();

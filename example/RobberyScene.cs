@@ -11,7 +11,7 @@ public static class RobberyScene
 	{
 		bool isLevel3 = Application.loadedLevelName == "Level3";
 
-		GameObject mainCamera = Make.Obj ("Main Camera", new Vector3 (4f, 3f, -22f));
+		GameObject mainCamera = Make.Obj ("Main Camera", new Vector3 (4f, 3f, -30f));
 		mainCamera.tag = "MainCamera";
 		mainCamera.AddComponent<Camera> ();
 

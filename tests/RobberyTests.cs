@@ -126,6 +126,15 @@ public class RobberyTests
 		Host.Tap (480, 320);
 		Assert.Equal (1, PlayerPrefs.GetInt ("tutorialRobbery"));
 		Assert.False (Shown ("TEX_HELP_ROBERY") || Shown ("BTN_ARROW_RIGHT_NORMAL"));
+		// back pauses, back resumes: the objective board goes with its flag
+		Host.Back ();
+		Host.Back ();
+		Assert.False (PopUpManager.SharedInstance.isGamePopUp || Active ("GamePopupBoard"));
+		// the pause menu's Replay reloads the level with its objective board
+		Host.Back ();
+		Host.Tap (480, 351);
+		Host.Run (3.5f);
+		Assert.True (PopUpManager.SharedInstance.isGamePopUp && Active ("GamePopupBoard"));
 		Host.Tap (480, 320);
 		Assert.Equal (new Rect (692, 10, 120, 60), Play.Drawn ("03:00").Rect);
 		Assert.True (Shown ("0$"));
@@ -177,7 +186,14 @@ public class RobberyTests
 		Assert.False (PopUpManager.SharedInstance.isLevelClear);
 		Right (0.7f);
 		Act (2.1f);
-		Assert.True (PopUpManager.SharedInstance.isLevelClear);
+		Assert.True (PopUpManager.SharedInstance.isLevelClear && Shown ("Level Cleared"));
+		float x = X;
+		Left (0.5f);
+		Assert.Equal (x, X);
+		Host.Tap (480, 429);
+		Host.Run (3f);
+		Assert.Equal ("MAIN_MENU", Application.loadedLevelName);
+		Assert.Equal (GAME_STATE.LEVELSELECTION, GameStates.currentState);
 	}
 
 	[Fact]
@@ -226,7 +242,7 @@ public class RobberyTests
 				hiddenRed++;
 			}
 		}
-		Assert.True (PopUpManager.SharedInstance.isLevelFailed);
+		Assert.True (PopUpManager.SharedInstance.isLevelFailed && Shown ("Level Failed"));
 		Assert.True (shownRed > 500 && hiddenRed > 500);
 		Host.Run (2f);
 		Assert.Equal ("00:00", Game.timeText);

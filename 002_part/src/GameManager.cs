@@ -569,15 +569,20 @@ public class GameManager : MonoBehaviour
 				}
 				
 				if (gui.Button (345f, 398f, 271f, 62, IMAGE_TYPE.BTN_MENU_NORMAL, IMAGE_TYPE.BTN_MENU_ACTIVE, false)) {
-						Time.timeScale = 1f;
-						isGamePause = false;
 						GameStates.SetCurrent_State_TO (GameStates.previousState);
-						StartCoroutine (SharedInstance.LoadInGame ("MAIN_MENU", 0.05f, false));
-						MySound.playSound (SOUND_CLIP.BG, PlayBGSound.SharedInstance.myBGSound, true);
-						UICameraController.SharedInstance.setCurrentStateTo (UICAMERA_STATES.SHOW_SCREEN);
-						SharedInstance.currentState = GAME_STATE.LEVELSELECTION;
-						PopUpManager.SharedInstance.resetValue ();
+						goToMenu ();
 				}
+		}
+
+		public void goToMenu ()
+		{
+				Time.timeScale = 1f;
+				isGamePause = false;
+				StartCoroutine (SharedInstance.LoadInGame ("MAIN_MENU", 0.05f, false));
+				MySound.playSound (SOUND_CLIP.BG, PlayBGSound.SharedInstance.myBGSound, true);
+				UICameraController.SharedInstance.setCurrentStateTo (UICAMERA_STATES.SHOW_SCREEN);
+				SharedInstance.currentState = GAME_STATE.LEVELSELECTION;
+				PopUpManager.SharedInstance.resetValue ();
 		}
 
 		public IEnumerator LoadInGame (string level, float repeatTime, bool IsGamePopShow)

@@ -14,7 +14,10 @@ public static class GameStates
 
 	public static void SetCurrent_State_TO (GAME_STATE state)
 	{
-		previousState = currentState;
+		// leaving the pause keeps the state the pause came from
+		if (currentState != GAME_STATE.PAUSEMENU) {
+			previousState = currentState;
+		}
 		currentState = state;
 		GameManager.SharedInstance._currentState = states [state];
 	}

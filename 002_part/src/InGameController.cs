@@ -122,12 +122,14 @@ public class InGameController : MonoBehaviour
 			return;
 		}
 		CancelInvoke ("updateTime");
+		GameManager.SharedInstance.isGamePause = true;
 		PopUpManager.SharedInstance.isLevelClear = true;
 	}
 
 	void levelFailed ()
 	{
 		CancelInvoke ("updateTime");
+		GameManager.SharedInstance.isGamePause = true;
 		PopUpManager.SharedInstance.isLevelFailed = true;
 	}
 }

@@ -27,8 +27,28 @@ public class PopUpManager : MonoBehaviour
 	void Update ()
 	{
 		if (isGamePopUp && Input.GetMouseButtonDown (0)) {
-			isGamePopUp = false;
-			LeanTweenManager.SharedInstance.boards [(int)LEANTWEEN_STATES.GAME_POPUP].gameObject.SetActive (false);
+			hideGamePopUp ();
+		}
+	}
+
+	void hideGamePopUp ()
+	{
+		isGamePopUp = false;
+		LeanTweenManager.SharedInstance.boards [(int)LEANTWEEN_STATES.GAME_POPUP].gameObject.SetActive (false);
+	}
+
+	// The robbery's result over the level; its Menu button does what the pause menu's does.
+	void OnGUI ()
+	{
+		if (!isLevelClear && !isLevelFailed) {
+			return;
+		}
+		gui.setGUIScale ();
+		GUI.enabled = true;
+		gui.DrawTexture (0f, 0f, 960f, 640f, IMAGE_TYPE.TEX_FADE);
+		gui.Label (0f, 200f, 960f, 100f, isLevelClear ? "Level Cleared" : "Level Failed", 40, 2, Color.white, TextAnchor.MiddleCenter);
+		if (gui.Button (345f, 398f, 271f, 62, IMAGE_TYPE.BTN_MENU_NORMAL, IMAGE_TYPE.BTN_MENU_ACTIVE, false)) {
+			GameManager.SharedInstance.goToMenu ();
 		}
 	}
 
@@ -36,7 +56,9 @@ public class PopUpManager : MonoBehaviour
 	{
 		isLevelClearBike = false;
 		isLevelFailedBike = false;
-		isGamePopUp = false;
+		if (isGamePopUp) {
+			hideGamePopUp ();
+		}
 		isLevelClear = false;
 		isLevelFailed = false;
 	}
