@@ -31,7 +31,8 @@ public static class MenuScene
 		root.AddComponent<GameManager> ();
 		root.AddComponent<GUIManager> ();
 		root.AddComponent<MySound> ();
-		root.AddComponent<PlayBGSound> ();
+		// the music's own AudioSource: the clicks on GameManager's would stop it
+		Make.Obj ("BGSound", Vector3.zero, root.transform).AddComponent<PlayBGSound> ();
 		root.AddComponent<PopUpManager> ();
 		root.AddComponent<FlurryIntegration> ();
 		root.AddComponent<VenisoIntegration> ().interstitialAdUnitId = "YOUR_INTERSTITIAL_AD_UNIT_ID";

@@ -71,8 +71,9 @@ public static class Program
 			}
 			break;
 		case "find":
-			GameObject go = Host.FindAny (w [1]);
-			Console.WriteLine (go == null ? w [1] + " not found" : string.Format ("{0} {1} active={2}", w [1], go.transform.position, go.activeInHierarchy));
+			string name = string.Join (" ", w, 1, w.Length - 1);
+			GameObject go = Host.FindAny (name);
+			Console.WriteLine (go == null ? name + " not found" : string.Format ("{0} {1} active={2}", name, go.transform.position, go.activeInHierarchy));
 			break;
 		case "send":
 			Host.Send (w [1], w [2], w.Length > 3 ? w [3] : "");

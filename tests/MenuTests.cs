@@ -111,6 +111,8 @@ public class MenuTests
 		Play.TapButton ("TEX_LEVEL_1");
 		Assert.True (Host.FindAny ("CutScene").activeSelf);
 		Assert.True (GameManager.SharedInstance.isCutScenePlaying);
+		// a back key that no screen reads is not kept for the race's pause
+		Host.Back ();
 		Host.Run (5.1f);
 		Assert.False (GameManager.SharedInstance.isCutScenePlaying);
 		Assert.Equal (GAME_STATE.LOADING, GameStates.currentState);
@@ -129,6 +131,8 @@ public class MenuTests
 		Play.Boot ();
 		PlayerPrefs.SetInt ("tutorialRobbery", 1);
 		Play.TapButton ("TEX_LEVEL_3");
+		// the click plays on while the music stops
+		Assert.True (GameManager.SharedInstance.audio.isPlaying && !PlayBGSound.SharedInstance.audio.isPlaying);
 		Host.Run (3f);
 		Assert.Equal ("Level3", Application.loadedLevelName);
 		Assert.Equal (GAME_STATE.INGAMEROBERY, GameStates.currentState);

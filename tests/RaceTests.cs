@@ -265,8 +265,9 @@ public class RaceTests
 		Host.Tap (902f, 582f);
 		Host.Run (0.6f);
 		Assert.True (Rider.nitroCount == 3 && Rider.bikeSpeed > Rider.maxBikeSpeed + 10f && Rider.NitroTrail.gameObject.activeSelf);
-		Assert.Equal (new[] { 2, 1, 0, 1, 2 }, new[] { 1.2f, 1.2f, 1.2f, 3.4f, 2f }.Select (t => { Host.Run (t); return Rider.nitroCount; }));
-		Assert.False (Rider.isNitroActivated);
+		// each charge lasts 1.2 s, the last one too; then one charge back every 2 s after a 3 s wait
+		Assert.Equal (new[] { (2, true), (1, true), (0, true), (0, false), (1, false), (2, false) },
+			new[] { 1.2f, 1.2f, 1.2f, 1.2f, 2.6f, 2f }.Select (t => { Host.Run (t); return (Rider.nitroCount, Rider.isNitroActivated); }));
 	}
 
 	[Fact]

@@ -497,7 +497,7 @@ public class BikeController : MonoBehaviour
 		
 		nitroCount--;
 		
-		if (nitroCount <= 0)
+		if (nitroCount < 0)
 		{
 			nitroCount = 0;
 			

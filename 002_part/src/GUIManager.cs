@@ -4,9 +4,7 @@ public class GUIManager : MonoBehaviour
 {
 	void Update ()
 	{
-		if (Input.GetKeyDown (KeyCode.Escape)) {
-			gui.isBackKeyPressed = true;
-		}
+		gui.isBackKeyPressed = Input.GetKeyDown (KeyCode.Escape);
 	}
 
 	void OnGUI ()
