@@ -52,9 +52,6 @@ public static class Program
 		case "tilt":
 			Host.Tilt (F (w [1]));
 			break;
-		case "key":
-			Host.Key ((KeyCode)Enum.Parse (typeof(KeyCode), w [1]));
-			break;
 		case "screen":
 			foreach (Host.Draw d in Host.Draws) {
 				Console.WriteLine ("{0} {1} {2}", d.Kind, d.Text, R (d.Rect));

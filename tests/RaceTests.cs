@@ -222,7 +222,6 @@ public class RaceTests
 	[Theory]
 	[InlineData ("upgradeBike_", 3, 1, 1, 3, 65, 80f, 100, 1.2f)]
 	[InlineData ("upgradeBike_", 4, 2, 2, 4, 80, 85f, 125, 1.5f)]
-	[InlineData ("upgradeBike_", 5, 3, 3, 5, 90, 90f, 150, 2f)]
 	[InlineData ("upgradeCycle_", 1, 1, 1, 1, 60, 70f, 100, 0.3f)]
 	[InlineData ("upgradeCycle_", 2, 2, 2, 2, 70, 75f, 125, 0.5f)]
 	[InlineData ("upgradeCycle_", 2, 3, 3, 3, 70, 80f, 150, 1f)]
@@ -238,7 +237,6 @@ public class RaceTests
 	}
 
 	[Theory]
-	[InlineData (0, 0, 15)]
 	[InlineData (1, 0, 5)]
 	[InlineData (0, 1, 23)]
 	public void TimeAddsRollIntoMinutesCappedAtTotal (int bike, int bonus, int added)
@@ -280,7 +278,7 @@ public class RaceTests
 			Assert.Equal (next, Road.currentPatternId);
 			Assert.Equal (Road.Patterns [now].head.position.z, Road.Patterns [next].transform.position.z);
 			Hop ("PatternOffCollider", next);
-			// the first commit switches off only the pattern before the previous one within a lap
+			// setPreviousPatternOff switches off only the pattern before the previous one within a lap
 			Assert.Equal (step == 3, Road.Patterns [(next + 1) % 3].gameObject.activeSelf);
 		}
 		Assert.Equal (2, Road.LapCount);

@@ -10,7 +10,7 @@ public class MeshCombineUtility
 		public Matrix4x4 transform;
 	}
 
-	// Triangle lists only: generateStrips is taken for the callers' sake.
+	// Triangle lists only: generateStrips is not used.
 	public static Mesh Combine (MeshInstance[] combines, bool generateStrips)
 	{
 		List<Vector3> vertices = new List<Vector3> ();

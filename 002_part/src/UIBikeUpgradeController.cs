@@ -13,23 +13,16 @@ public class UIBikeUpgradeController : MonoBehaviour
 	}
 
 	public TextMesh TotalCoin;
-	// Coin price of each upgrade level, level 1 first.
-	public int[] CycleNitrous = { 0, 500 };
-	public int[] CycleAcceleration = { 0, 400, 800 };
-	public int[] BikeNitrous = { 0, 0, 0, 1500, 3000 };
-	public int[] BikeAcceleration = { 0, 0, 0, 1200, 2500 };
+	// Only their lengths are read: the store sells an upgrade while its level is below the length.
+	public int[] CycleNitrous = new int[2];
+	public int[] CycleAcceleration = new int[3];
+	public int[] BikeNitrous = new int[5];
+	public int[] BikeAcceleration = new int[5];
 	public string[] bonusID = { "autoRepair", "obstacles", "pushTime", "starAchive", "robbing", "robberyTime", "boostNitro" };
 	public bool[] bonusPurchased = new bool[7];
 
 	void Awake ()
 	{
 		DontDestroyOnLoad (gameObject);
-	}
-
-	void Start ()
-	{
-		for (int i = 0; i < bonusID.Length; i++) {
-			bonusPurchased [i] = PlayerPrefs.GetInt (bonusID [i]) == 1;
-		}
 	}
 }

@@ -16,7 +16,6 @@ public class UICameraController : MonoBehaviour
 	public Vector3 menuView;
 	public Vector3 screenView;
 	public float moveSpeed = 60f;
-	public UICAMERA_STATES currentState;
 	Vector3 targetView;
 
 	void Awake ()
@@ -28,7 +27,6 @@ public class UICameraController : MonoBehaviour
 	// The UI camera's local position: the menu view or the screen view.
 	public void setCurrentStateTo (UICAMERA_STATES state)
 	{
-		currentState = state;
 		switch (state) {
 		case UICAMERA_STATES.MAINMENU_TO_SCREEN:
 			targetView = screenView;

@@ -27,7 +27,6 @@ public static class Host
 	internal static List<Coroutine> routines = new();
 	internal static List<Inv> invs = new();
 	internal static List<Object> doomed = new();
-	internal static List<(double at, Object o)> later = new();
 	internal static bool building;
 	internal static string next;
 	static int frame;
@@ -39,7 +38,7 @@ public static class Host
 	public static void Reset()
 	{
 		foreach (GameObject g in objs.Concat(protos)) Mark(g);
-		objs.Clear(); protos.Clear(); comps.Clear(); pending.Clear(); routines.Clear(); invs.Clear(); doomed.Clear(); later.Clear();
+		objs.Clear(); protos.Clear(); comps.Clear(); pending.Clear(); routines.Clear(); invs.Clear(); doomed.Clear();
 		building = false; next = null; frame = 0;
 		Time.clock = 0; Time.timeScale = 1; Time.deltaTime = 0.02f;
 		Input.down = Input.held = false; Input.keys.Clear();
@@ -87,7 +86,7 @@ public static class Host
 			else if (c.frame < frame && Time.clock + Eps >= c.wait && (c.on == null || c.on.done)) Step(c);
 		foreach (Inv i in invs.ToArray()) {
 			if (i.gone || i.o.dead || Time.clock + Eps < i.at) continue;
-			if (i.rate >= 0) i.at += i.rate; else i.gone = true;
+			i.at += i.rate;
 			if (!Call(i.o, i.m)) Debug.Log("Invoke: no method " + i.m);
 		}
 		foreach (Animation a in Alive<Animation>()) if (a.enabled) a.Advance(Time.deltaTime);
@@ -103,8 +102,6 @@ public static class Host
 				Draws.Add(new Draw { Kind = "text", Text = t.text, Rect = new Rect(p.x * Screen.width, (1 - p.y) * Screen.height, 0, 0) });
 			}
 		Each("OnGUI");
-		doomed.AddRange(later.Where(l => Time.clock + Eps >= l.at).Select(l => l.o));
-		later.RemoveAll(l => Time.clock + Eps >= l.at);
 		while (doomed.Count > 0) {
 			Object[] d = doomed.ToArray();
 			doomed.Clear();
@@ -131,10 +128,9 @@ public static class Host
 		Input.held = false;
 		Frame();
 	}
-	public static void Back() => Key(KeyCode.Escape);
-	public static void Key(KeyCode k)
+	public static void Back()
 	{
-		Input.keys.Add(k);
+		Input.keys.Add(KeyCode.Escape);
 		Frame();
 		Input.keys.Clear();
 		Frame();
@@ -216,20 +212,15 @@ public static class Host
 			g.tr.par?.kids.Cut(g.tr);
 			Drop(g);
 		} else if (o is Component c && c is not Transform) {
-			End(c);
+			c.dead = true;
 			c.go.comps.Cut(c);
 		} else o.dead = o is not Transform;
 	}
 	static void Drop(GameObject g)
 	{
-		foreach (Component c in g.comps.ToArray()) End(c);
+		foreach (Component c in g.comps) c.dead = true;
 		g.dead = true;
 		foreach (Transform k in g.tr.kids.ToArray()) Drop(k.go);
-	}
-	static void End(Component c)
-	{
-		if (c is MonoBehaviour m && m.awoken && !m.dead) Call(m, "OnDestroy");
-		c.dead = true;
 	}
 	static void Compact()
 	{
@@ -361,7 +352,7 @@ public static class PlayerPrefs
 {
 	internal static readonly SortedDictionary<string, object> d = new(StringComparer.Ordinal);
 	static T Get<T>(string key, T def) => d.TryGetValue(key, out object v) && v is T t ? t : def;
-	public static int GetInt(string key, int def = 0) => Get(key, def);
+	public static int GetInt(string key) => Get(key, 0);
 	public static void SetInt(string key, int value) => d[key] = value;
 	public static bool HasKey(string key) => d.ContainsKey(key);
 }

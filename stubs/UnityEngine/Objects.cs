@@ -24,10 +24,9 @@ public class Object
 	public static bool operator ==(Object a, Object b) => !a || !b ? !a && !b : ReferenceEquals(a, b);
 	public static bool operator !=(Object a, Object b) => !(a == b);
 
-	public static void Destroy(Object o, float t = 0)
+	public static void Destroy(Object o)
 	{
-		if (o && t > 0) Host.later.Add((Time.clock + t, o));
-		else if (o) Host.doomed.Add(o);
+		if (o) Host.doomed.Add(o);
 	}
 	public static void DontDestroyOnLoad(Object o)
 	{
@@ -45,11 +44,6 @@ public class Object
 	static Object Clone(Object o, bool at, Vector3 p, Quaternion r)
 	{
 		GameObject src = o as GameObject ?? (o as Component)?.go;
-		if (src is null) {
-			Object a = (Object)o.MemberwiseClone();
-			a.nm += "(Clone)";
-			return a;
-		}
 		var map = new Dictionary<object, object>(ReferenceEqualityComparer.Instance);
 		var gos = new List<GameObject>();
 		Host.Tree(src, gos);
@@ -256,7 +250,7 @@ public class MonoBehaviour : Behaviour
 	public Coroutine StartCoroutine(IEnumerator routine) => Host.Start(this, routine);
 	public void StopAllCoroutines() { foreach (Coroutine c in Host.routines) if (ReferenceEquals(c.o, this)) c.done = true; }
 	public void InvokeRepeating(string method, float time, float rate) => Host.invs.Add(new Host.Inv { o = this, m = method, at = Time.clock + time, rate = rate });
-	public void CancelInvoke(string method) { foreach (Host.Inv i in Host.invs) if (ReferenceEquals(i.o, this) && (method == null || i.m == method)) i.gone = true; }
+	public void CancelInvoke(string method) { foreach (Host.Inv i in Host.invs) if (ReferenceEquals(i.o, this) && i.m == method) i.gone = true; }
 }
 
 public class YieldInstruction { }
