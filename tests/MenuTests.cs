@@ -165,5 +165,10 @@ public class MenuTests
 		Assert.Equal ("MAIN_MENU", Application.loadedLevelName);
 		Assert.Equal (GAME_STATE.LEVELSELECTION, GameStates.currentState);
 		Assert.True (UICameraController.SharedInstance.myBackGround.activeSelf);
+		// the menu scene's own GameManager, once more: it goes, the splashes don't come back
+		GameManager first = GameManager.current;
+		new GameObject ("GameManager").AddComponent<GameManager> ();
+		Host.Run (1f);
+		Assert.True (GameStates.currentState == GAME_STATE.LEVELSELECTION && Object.FindObjectsOfType (typeof(GameManager)).Length == 1 && GameManager.current == first);
 	}
 }

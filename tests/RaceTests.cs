@@ -80,6 +80,9 @@ public class RaceTests
 			.Where (t => t.position.x < 1000f && t.tag is "Untagged" or "roadpatch" or "ramp" or "rampNear" or "coins").ToList ();
 		Assert.True (placed.Any (t => t.GetComponent<CarScript> ()) && placed.Any (t => t.GetComponent<coins_flotate> ()));
 		Assert.All (placed, t => Assert.True (t.position.z > At.z + 20f && new[] { -5f, 0f, 5f }.Any (x => Math.Abs (t.position.x - x) <= 1f)));
+		(Clock.minutes, Clock.seconds) = (3, 1);
+		Expect (() => Clock.seconds != 1, 1.1f);
+		Assert.Equal ("03:00", Clock.timeLabel);
 	}
 
 	[Fact]
@@ -151,7 +154,11 @@ public class RaceTests
 		for (int i = 0; i < 3; i++) Hop ("PatternCollider", i);
 		Assert.True (Road.LapCount == 4 && Road.currentPatternId == 0 && Road.finishedLine.gameObject.activeInHierarchy);
 		Corridor (Road.finishedLine.position.z - 20f);
+		Rider.setCurrentStateTo (BIKE_STATES.JUMP);
+		Expect (() => Time.timeScale == 0.2f, 1f);
+		Corridor (Road.finishedLine.position.z - 2f);
 		Expect (() => PopUpManager.SharedInstance.isLevelClearBike, 3f);
+		Assert.Equal (1f, Time.timeScale);
 		Assert.Equal ((BIKE_STATES.WIN_ACTION, 3, 2, 150 + Left, LEANTWEEN_STATES.LEVELCLEARED_BIKE_POPUP),
 			(Rider.currentState, Rider.rewardStars, PlayerPrefs.GetInt ("levelUnlock"), PlayerPrefs.GetInt ("totalGameCoins"), LeanTweenManager.SharedInstance.currentTween));
 	}

@@ -304,7 +304,7 @@ public class BikeController : MonoBehaviour
 		}
 		
 		
-		gui.BeginGroup(224.5f, 32.26f, 150 * health * 0.01f, 14, "");
+		gui.BeginGroup(224.5f, 32.26f, 150 * health / maxHealth, 14, "");
 		gui.DrawTexture(0, 0, 150, 14, IMAGE_TYPE.HEALTH);
 		gui.EndGroup();
 		gui.DrawTexture(839.5f, 63.5f, 118, 31, IMAGE_TYPE.COINS);
@@ -606,6 +606,7 @@ public class BikeController : MonoBehaviour
 				clipName = "winAction";
 				_currentState = winAction;
 				speed = 1.2f;
+				Time.timeScale = 1f;
 				break;
 		}
 		

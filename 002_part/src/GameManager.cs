@@ -58,6 +58,7 @@ public class GameManager : MonoBehaviour
 				}
 				if (current != null && current != this) {
 						Destroy (gameObject);
+						return;
 				} else {
 						DontDestroyOnLoad (gameObject);
 						current = this;
@@ -73,7 +74,7 @@ public class GameManager : MonoBehaviour
 
 		void Start ()
 		{
-				if (AutoInterface.isAd) {
+				if (AutoInterface.isAd || current != this) {
 						return;
 				}
 				RegisterGameStates ();

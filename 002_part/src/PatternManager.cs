@@ -283,7 +283,7 @@ public class PatternManager : MonoBehaviour
 
 				isRamp=UnityEngine.Random.Range(0, 100) > 95 ? true : false;
 				
-				if(isRamp)
+				if(!isRamp)
 				{
 					int count=getDiffrentRandomNumber(1,7);
 					switch(count)
@@ -564,7 +564,7 @@ public class PatternManager : MonoBehaviour
 	}
 	
 	void createCone(Vector3 position, int LaneIndex){
-		int variant=UnityEngine.Random.Range(0,50);
+		int variant=UnityEngine.Random.Range(0,100);
 		if(variant<=50)
 		{
 			Transform theCone = Instantiate (cone_3V, new Vector3 (position.x, cone_3V.position.y, position.z), Quaternion.identity) as Transform;

@@ -49,7 +49,7 @@ public class TimerScript : MonoBehaviour
 
         }
 
-		timeLabel =string.Empty+ minutes.ToString("00")+":"+seconds.ToString("00");
+		timeLabel =string.Empty+ (minutes+seconds/60).ToString("00")+":"+(seconds%60).ToString("00");
     }
 
 	public void startTimeClock(int totalMin)
