@@ -1,6 +1,6 @@
 using UnityEngine;
 
-// Small helpers the scene builders share: an object at a place, a box on it, a clip on an Animation.
+// Small helpers the scene builders share: an object at a place, a box on it, clips of a length on an Animation.
 public static class Make
 {
 	public static GameObject Obj (string name, Vector3 position, Transform parent = null)
@@ -26,9 +26,14 @@ public static class Make
 
 	public static Animation Clips (GameObject go, float length, params string[] names)
 	{
-		Animation animation = go.GetComponent<Animation> () ?? go.AddComponent<Animation> ();
+		Animation animation = go.GetComponent<Animation> ();
+		if (animation == null) {
+			animation = go.AddComponent<Animation> ();
+		}
 		foreach (string name in names) {
-			animation.AddClip (name, length);
+			AnimationClip clip = new AnimationClip ();
+			clip.SetCurve ("", typeof(Animation), "m_Enabled", AnimationCurve.Linear (0f, 1f, length, 1f));
+			animation.AddClip (clip, name);
 		}
 		return animation;
 	}

@@ -72,7 +72,18 @@ public class AudioSource : Behaviour
 	internal override void Cloned() => Stop();
 }
 
-public class AnimationClip : Object { }
+// A clip is as long as its longest curve.
+public class AnimationCurve
+{
+	internal float end;
+	public static AnimationCurve Linear(float timeStart, float valueStart, float timeEnd, float valueEnd) => new AnimationCurve { end = timeEnd };
+}
+
+public class AnimationClip : Object
+{
+	public float length { get; private set; }
+	public void SetCurve(string relativePath, Type type, string propertyName, AnimationCurve curve) => length = Math.Max(length, curve.end);
+}
 
 public class AnimationState
 {
@@ -87,11 +98,11 @@ public class Animation : Behaviour
 {
 	List<AnimationState> states = new();
 	public AnimationClip clip;
-	public void AddClip(string name, float length)
+	public void AddClip(AnimationClip clip, string newName)
 	{
-		states.RemoveAll(s => s.name == name);
-		states.Add(new AnimationState { name = name, length = length });
-		clip ??= new AnimationClip { nm = name };
+		states.RemoveAll(s => s.name == newName);
+		states.Add(new AnimationState { name = newName, length = clip.length });
+		this.clip ??= new AnimationClip { nm = newName };
 	}
 	public AnimationState this[string name] => states.Find(s => s.name == name);
 	public bool isPlaying => states.Exists(s => s.on);
