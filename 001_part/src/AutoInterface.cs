@@ -42,10 +42,14 @@ public sealed class AutoInterface
 
     public static void OnDestroy()
     {
-        if (serviceObject != null && serviceObject.Call<bool>("Set"))
+        if (serviceObject != null)
         {
-            serviceObject.Call("AdPlaybackStop");
+            if (serviceObject.Call<bool>("Set"))
+            {
+                serviceObject.Call("AdPlaybackStop");
+            }
             serviceObject.Dispose();
+            serviceObject = null;
         }
     }
 }
