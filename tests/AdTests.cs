@@ -4,7 +4,7 @@ using Xunit;
 
 [assembly: CollectionBehavior (DisableTestParallelization = true)]
 
-// Jobs 1-4: the ad SDK part on the engine stand-in.
+// The ad SDK part on the engine stand-in.
 public class AdTests
 {
 	const string Plugin = "com.admofi.sdk.lib.and.unity.AdmofiUnityPlugin.";

@@ -1,7 +1,7 @@
 using UnityEngine;
 using Xunit;
 
-// Jobs 5-8 and 15: boot, the 3D menu, the back key, the levels and the loading screen, the pause menu.
+// Boot, the 3D menu, the back key, the levels and the loading screen, the pause menu.
 public class MenuTests
 {
 	const string Plugin = "com.admofi.sdk.lib.and.unity.AdmofiUnityPlugin.";

@@ -6,7 +6,7 @@ using UnityEngine;
 using Xunit;
 using Object = UnityEngine.Object;
 
-// Jobs 9-14 and 18 through the example's scenes, then the rules they rest on.
+// The race through the example's scenes, then the rules it rests on.
 public class RaceTests
 {
 	const float Lap = 4674.394f;
@@ -51,7 +51,7 @@ public class RaceTests
 	}
 
 	[Fact]
-	public void Job09_SavedBikeRidesWithItsUpgrades ()
+	public void SavedBikeRidesWithItsUpgrades ()
 	{
 		Saved (("isBikeActive", 1), ("upgradeBike_nitroSpeed", 5), ("upgradeBike_maxBikeSpeed", 3), ("upgradeBike_maxHealth", 3), ("upgradeBike_accelerationValue", 5));
 		Assert.True (Rider.name == "Bike" && !GameObject.Find ("Cycle") && Rider.health == 150f);
@@ -62,7 +62,7 @@ public class RaceTests
 	}
 
 	[Fact]
-	public void Job10_CountdownLapsClockAndRoadAhead ()
+	public void CountdownLapsClockAndRoadAhead ()
 	{
 		Play.Boot ();
 		Play.TapButton ("TEX_LEVEL_1");
@@ -86,7 +86,7 @@ public class RaceTests
 	}
 
 	[Fact]
-	public void Job11_TiltBrakeNitroAndHud ()
+	public void TiltBrakeNitroAndHud ()
 	{
 		Saved (("upgradeCycle_nitroSpeed", 2));
 		float x = At.x;
@@ -109,7 +109,7 @@ public class RaceTests
 	}
 
 	[Fact]
-	public void Job12_RoadEvents ()
+	public void RoadEvents ()
 	{
 		Play.Level ("TEX_LEVEL_1");
 		Corridor (At.z);
@@ -147,7 +147,7 @@ public class RaceTests
 	}
 
 	[Fact]
-	public void Job13_LastLapFinishWins ()
+	public void LastLapFinishWins ()
 	{
 		Play.Level ("TEX_LEVEL_1");
 		Road.LapCount = Road.totalLaps - 1;
@@ -164,7 +164,7 @@ public class RaceTests
 	}
 
 	[Fact]
-	public void Job14_NoHealthLoses ()
+	public void NoHealthLoses ()
 	{
 		Play.Level ("TEX_LEVEL_1");
 		Corridor (At.z);
@@ -176,7 +176,7 @@ public class RaceTests
 	}
 
 	[Fact]
-	public void Job18_RoadsideCombinedPerMaterial ()
+	public void RoadsideCombinedPerMaterial ()
 	{
 		Play.Level ("TEX_LEVEL_1");
 		Transform group = GameObject.Find ("Roadside").transform;

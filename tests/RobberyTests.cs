@@ -2,7 +2,7 @@ using System.Linq;
 using UnityEngine;
 using Xunit;
 
-// Jobs 16-17 and the rules under them, played through the example's Level2 and Level3.
+// The robbery and the rules under it, played through the example's Level2 and Level3.
 public class RobberyTests
 {
 	const float Row = 580, LeftX = 69, RightX = 178, ActX = 890;
