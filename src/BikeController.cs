@@ -159,8 +159,7 @@ public class BikeController : MonoBehaviour
 
 	public IEnumerator StartRace(float waitTime)
 	{
-		int count = 0;
-		count = 3;
+		int count = 3;
 		
 		while (count >= 1)
 		{
@@ -262,7 +261,7 @@ public class BikeController : MonoBehaviour
 		
 		if (!isNitroActivated)
 		{
-						if (gui.Button(852, 532, 101, 101, (IMAGE_TYPE) (59 + nitroCount), (IMAGE_TYPE) (59 + nitroCount), false, null, "") || Application.isEditor && Input.GetKeyDown(KeyCode.N))
+						if (gui.Button(852, 532, 101, 101, IMAGE_TYPE.NITRO_0 + nitroCount, IMAGE_TYPE.NITRO_0 + nitroCount, false, null, "") || Application.isEditor && Input.GetKeyDown(KeyCode.N))
 			{
 				CancelInvoke("updateNitro");
 				

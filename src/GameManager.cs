@@ -510,7 +510,7 @@ public class GameManager : MonoBehaviour
 				if (InGameController.SharedInstance.currentPopup == POPUPTYPE.NONE) {
 						InGameController.SharedInstance.isShowHelpPopup = false;
 				} else {
-						if ((int)InGameController.SharedInstance.currentPopup == 0) {
+						if (InGameController.SharedInstance.currentPopup == POPUPTYPE.ROB_POPUP) {
 								if (InGameController.SharedInstance.robPopupShow) {
 										gui.DrawTexture (280f, 213f, 188f, 123f, IMAGE_TYPE.TEXT_ROBPOPUP);
 										if (Time.timeScale == 1f) {

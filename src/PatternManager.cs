@@ -442,7 +442,6 @@ public class PatternManager : MonoBehaviour
 				}
 			}
 		}
-		RandomPos =0;
 	}
 
 	void createShieldPower(Vector3 position, int LaneIndex)
@@ -567,10 +566,10 @@ public class PatternManager : MonoBehaviour
 		int variant=UnityEngine.Random.Range(0,100);
 		if(variant<=50)
 		{
-			Transform theCone = Instantiate (cone_3V, new Vector3 (position.x, cone_3V.position.y, position.z), Quaternion.identity) as Transform;
+			Instantiate (cone_3V, new Vector3 (position.x, cone_3V.position.y, position.z), Quaternion.identity);
 		}else
 		{
-			Transform theCone = Instantiate (cone_3H, new Vector3 (position.x, cone_3H.position.y, position.z), Quaternion.identity) as Transform;			
+			Instantiate (cone_3H, new Vector3 (position.x, cone_3H.position.y, position.z), Quaternion.identity);			
 		}		
 	}
 
@@ -590,7 +589,7 @@ public class PatternManager : MonoBehaviour
 			{
 				coinsSetCreated++;
 				previousCoinsPos=Lanes[LaneIndex].position;
-				Transform theCoinsSet = Instantiate (coinsSet, new Vector3 (previousCoinsPos.x, coinsSet.position.y, previousCoinsPos.z), Quaternion.identity) as Transform;
+				Instantiate (coinsSet, new Vector3 (previousCoinsPos.x, coinsSet.position.y, previousCoinsPos.z), Quaternion.identity);
 	
 			}
 

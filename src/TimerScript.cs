@@ -23,7 +23,6 @@ public class TimerScript : MonoBehaviour
 		seconds--;
 		if (minutes <= 0 && seconds <= 10) {
 						MySound.playSound (SOUND_CLIP.COUNT_DOWN, transform, true);
-				} else {
 				}
         if (seconds <= 0)
         {
